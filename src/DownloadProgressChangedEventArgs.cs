@@ -1,0 +1,7 @@
+using System;
+
+public class DownloadProgressChangedEventArgs : EventArgs
+{
+    public double Percentage { get; set; }
+    public byte[] DataArray { get; set; }
+}

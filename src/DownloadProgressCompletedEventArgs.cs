@@ -1,0 +1,7 @@
+using System;
+
+public class DownloadProgressCompletedEventArgs : EventArgs
+{
+    public byte[] DataArray { get; set; }
+    public string ContentType { get; set; }
+}
