@@ -2,6 +2,7 @@ using System;
 using System.Diagnostics;
 using System.Net.Http;
 using System.Threading.Tasks;
+using Micro.Tau.Helpers;
 using Newtonsoft.Json;
 
 namespace Micro.Tau.Data
@@ -22,7 +23,7 @@ namespace Micro.Tau.Data
         /// </summary>
         public async Task<string> EncryptPdf(string fileName, string userPassword, string ownerPassword)
         {
-            var uri = new Uri($"https://www.pdfservice.example/Micro/EncryptPdf?fileName={Uri.EscapeDataString(fileName ?? string.Empty)}&userPassword={Uri.EscapeDataString(userPassword ?? string.Empty)}&ownerPassword={Uri.EscapeDataString(ownerPassword ?? string.Empty)}");
+            var uri = new Uri($"{Settings.ServiceUrl}/Micro/EncryptPdf?fileName={Uri.EscapeDataString(fileName ?? string.Empty)}&userPassword={Uri.EscapeDataString(userPassword ?? string.Empty)}&ownerPassword={Uri.EscapeDataString(ownerPassword ?? string.Empty)}");
             var result = await GetApiResult<string>(uri).ConfigureAwait(false);
             return result;
         }

@@ -50,6 +50,9 @@ namespace Micro.Tau.Helpers
         private const string CanShowRateAppKey = "canshowrateapp";
         private static readonly bool CanShowRateAppDefault = true;
 
+        private const string ServiceUrlKey = "serviceurl";
+        private static readonly string ServiceUrlDefault = "https://www.pdfservice.example";
+
         /// <summary>
         /// Resolved again on every access rather than cached in a field.
         /// </summary>
@@ -109,6 +112,14 @@ namespace Micro.Tau.Helpers
         {
             get => AppSettings.GetValueOrDefault(CanShowRateAppKey, CanShowRateAppDefault);
             set => AppSettings.AddOrUpdateValue(CanShowRateAppKey, value);
+        }
+        /// <summary>
+        /// Base address of the PDF web service that MicroService calls.
+        /// </summary>
+        public static string ServiceUrl
+        {
+            get => AppSettings.GetValueOrDefault(ServiceUrlKey, ServiceUrlDefault);
+            set => AppSettings.AddOrUpdateValue(ServiceUrlKey, value);
         }
     }
 }
