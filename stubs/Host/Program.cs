@@ -33,6 +33,7 @@ do
     {
         Console.WriteLine($"Nothing to {words[0]} there.");
     }
+    // The app loads on other threads; give it a moment before the screen is printed.
     Thread.Sleep(500);
     Screen.Show();
 }

@@ -130,7 +130,7 @@ namespace Host
             {
                 Console.WriteLine($"[{item.Text}]");
             }
-            foreach (var element in page.Descendants().OfType<VisualElement>().Where(p => p.IsVisible))
+            foreach (var element in InOrder(page).OfType<VisualElement>().Where(p => p.IsVisible))
             {
                 if (element is Label label) Console.WriteLine(label.Text);
                 if (element is Entry entry) Console.WriteLine($"{entry.Placeholder}: {(entry.IsPassword ? new string('*', entry.Text?.Length ?? 0) : entry.Text)}");
@@ -148,6 +148,12 @@ namespace Host
             }
             page.SendAppearing();
         }
+
+        /// <summary>
+        /// The elements below this one, each followed by its own, in the order the screen shows them.
+        /// </summary>
+        private static IEnumerable<Element> InOrder(Element element) =>
+            ((IElementController)element).LogicalChildren.SelectMany(p => new[] { p }.Concat(InOrder(p)));
 
         private static string NextAnswer()
         {
