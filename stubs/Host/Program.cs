@@ -23,13 +23,16 @@ do
             case "tap": Screen.Tap(argument); break;
             case "hold": Screen.Hold(argument); break;
             case "answer": Screen.Answers.Enqueue(argument); break;
-            case "set": Screen.Set(argument.Split(' ', 2)[0], argument.Split(' ', 2)[1]); break;
+            case "set":
+                var nameAndValue = argument.Split(' ', 2);
+                Screen.Set(nameAndValue[0], nameAndValue[1]);
+                break;
             case "back": _ = Application.Current.MainPage.Navigation.PopAsync(); break;
             case "show": break;
             default: Console.WriteLine("Commands: tap TEXT, hold TEXT, answer [TEXT], set NAME VALUE, back, show"); break;
         }
     }
-    catch (Exception e) when (e is InvalidOperationException || e is NullReferenceException)
+    catch (Exception e) when (e is InvalidOperationException || e is NullReferenceException || e is IndexOutOfRangeException)
     {
         Console.WriteLine($"Nothing to {words[0]} there.");
     }

@@ -75,7 +75,7 @@ namespace Host
         {
             var page = Top;
             var item = page.ToolbarItems.FirstOrDefault(p => p.Text == text);
-            var button = page.Descendants().OfType<Button>().FirstOrDefault(p => p.Text == text);
+            var button = InOrder(page).OfType<Button>().FirstOrDefault(p => p.Text == text);
             if (item != null)
             {
                 ((IMenuItemController)item).Activate();
@@ -142,7 +142,7 @@ namespace Host
 
         private static void Render(Page page)
         {
-            foreach (var shown in new[] { page }.Concat(page.Descendants().OfType<Page>()))
+            foreach (var shown in new[] { page }.Concat(InOrder(page).OfType<Page>()))
             {
                 shown.IsPlatformEnabled = true;
             }
@@ -155,16 +155,10 @@ namespace Host
         private static IEnumerable<Element> InOrder(Element element) =>
             ((IElementController)element).LogicalChildren.SelectMany(p => new[] { p }.Concat(InOrder(p)));
 
-        private static string NextAnswer()
-        {
-            lock (Answers)
-            {
-                return Answers.Count > 0 ? Answers.Dequeue() : null;
-            }
-        }
+        private static string NextAnswer() => Answers.Count > 0 ? Answers.Dequeue() : null;
 
         private static IEnumerable<(ListView listView, int index, Cell cell)> Cells(Element element) =>
-            new[] { element }.Concat(element.Descendants()).OfType<ListView>().Where(p => p.IsVisible).SelectMany(listView =>
+            new[] { element }.Concat(InOrder(element)).OfType<ListView>().Where(p => p.IsVisible).SelectMany(listView =>
             {
                 var cells = ((ITemplatedItemsView<Cell>)listView).TemplatedItems;
                 return Enumerable.Range(0, cells.Count).Select(i => (listView, i, cells[i]));
