@@ -1,7 +1,6 @@
 // The start program: hosts the app as a phone would, prints its main page, then takes a user's
 // taps from standard input, one a line, and prints the screen after each.
 using System;
-using System.Threading;
 using Host;
 using Micro.Tau;
 using Micro.Tau.Helpers;
@@ -36,8 +35,8 @@ do
     {
         Console.WriteLine($"Nothing to {words[0]} there.");
     }
-    // The app loads on other threads; give it a moment before the screen is printed.
-    Thread.Sleep(500);
+    // Give the app a moment to finish what the input started before the screen is printed.
+    Screen.MainThread.Run(TimeSpan.FromMilliseconds(500));
     Screen.Show();
 }
 while ((line = Console.ReadLine()) != null);

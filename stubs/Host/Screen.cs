@@ -1,9 +1,11 @@
 // Stand-in for the phone's screen and the platform's renderers: it sets up Xamarin.Forms, answers
 // dialogs from queued answers, sends appearing to the page that comes on screen, takes a user's taps
-// and prints what the screen shows.
+// and prints what the screen shows. As on a phone, only the main thread may change its lists.
 using System;
 using System.Collections.Generic;
+using System.Collections.Specialized;
 using System.Linq;
+using System.Threading;
 using Micro.Tau.Interfaces;
 using Micro.Tau.Renderers.ListView;
 using Rg.Plugins.Popup.Services;
@@ -48,10 +50,17 @@ namespace Host
         }
 
         /// <summary>
-        /// Puts the app's main page on screen and follows its navigation, as the platform does.
+        /// The thread that put the app on screen; it runs what the app posts to it while it waits.
+        /// </summary>
+        public static MainThread MainThread { get; private set; }
+
+        /// <summary>
+        /// Puts the app's main page on screen from this thread, which becomes its main thread, and
+        /// follows its navigation, as the platform does.
         /// </summary>
         public static void Start(Application app)
         {
+            SynchronizationContext.SetSynchronizationContext(MainThread = new MainThread());
             if (app.MainPage is NavigationPage navigation)
             {
                 navigation.Pushed += (sender, e) =>
@@ -146,7 +155,21 @@ namespace Host
             {
                 shown.IsPlatformEnabled = true;
             }
+            foreach (var listView in InOrder(page).OfType<ListView>())
+            {
+                var rows = ((ITemplatedItemsView<Cell>)listView).TemplatedItems;
+                rows.CollectionChanged -= OnRowsChanged;
+                rows.CollectionChanged += OnRowsChanged;
+            }
             page.SendAppearing();
+        }
+
+        private static void OnRowsChanged(object sender, NotifyCollectionChangedEventArgs e)
+        {
+            if (Environment.CurrentManagedThreadId != MainThread.ThreadId)
+            {
+                throw new InvalidOperationException("Only the main thread may change the rows on screen.");
+            }
         }
 
         /// <summary>

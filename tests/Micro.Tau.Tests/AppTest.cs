@@ -43,7 +43,8 @@ namespace Micro.Tau.Tests
         protected static void WaitUntilLoaded() => WaitUntil(() => ((BaseViewModel)Screen.Top.BindingContext).IsNotBusy);
 
         /// <summary>
-        /// The app loads on other threads; a condition that throws meanwhile counts as not yet met.
+        /// The app loads on other threads, and the main thread runs what they post to it meanwhile; a
+        /// condition that throws meanwhile counts as not yet met.
         /// </summary>
         protected static void WaitUntil(Func<bool> condition)
         {
@@ -57,7 +58,7 @@ namespace Micro.Tau.Tests
                 catch (Exception)
                 {
                 }
-                Thread.Sleep(10);
+                Screen.MainThread.Run(TimeSpan.FromMilliseconds(10));
             }
             Assert.True(condition());
         }

@@ -16,7 +16,7 @@ namespace Micro.Tau.Tests
 
             Start();
 
-            WaitUntil(() => Screen.Rows().Count == 3);
+            WaitUntilLoaded();
             Assert.Equal("PDF Password", Screen.Top.Title);
             Assert.Equal(new[] { "Add", "Passwords", "Store" }, Screen.Top.ToolbarItems.Select(p => p.Text));
             Assert.Equal(new[] { "report_locked | Done", "scan | Convert failed", "draft | Converting..." }, Screen.Rows());

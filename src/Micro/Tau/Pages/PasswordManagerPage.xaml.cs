@@ -90,7 +90,7 @@ namespace Micro.Tau.Pages
 
                     await RefreshCredentials();
                 }
-            });
+            }, TaskScheduler.FromCurrentSynchronizationContext()).Unwrap();
         }
     }
 }

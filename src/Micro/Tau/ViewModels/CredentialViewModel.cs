@@ -36,11 +36,8 @@ namespace Micro.Tau.ViewModels
         {
             IsBusy = true;
 
-            await Task.Run(() =>
-            {
-                var items = JsonConvert.DeserializeObject<List<Credential>>(Settings.Credentials);
-                Credentials.ReplaceRange(items);
-            });
+            var items = await Task.Run(() => JsonConvert.DeserializeObject<List<Credential>>(Settings.Credentials));
+            Credentials.ReplaceRange(items);
 
             IsBusy = false;
         }

@@ -40,22 +40,19 @@ namespace Micro.Tau.ViewModels
         {
             IsBusy = true;
 
-            await Task.Run(() =>
+            var models = await Task.Run(() => JsonConvert.DeserializeObject<List<FileItem>>(Settings.FileList));
+            Items.ReplaceRange(models.Select(p => new FileItemModel
             {
-                var models = JsonConvert.DeserializeObject<List<FileItem>>(Settings.FileList);
-                Items.ReplaceRange(models.Select(p => new FileItemModel
-                {
-                    Id = p.Id,
-                    FileName = Path.GetFileNameWithoutExtension(p.OutputFileName ?? p.FileName),
-                    FilePath = p.OutputFilePath,
-                    Icon = FileItemExtension.GetOutputIcon(p),
-                    ProgressStatus = FileItemExtension.GetProgressStatus(p),
-                    ProgressStatusColor = FileItemExtension.GetProgressStatusColor(p),
-                    StatusIcon = FileItemExtension.GetStatusIcon(p),
-                    StatusColor = FileItemExtension.GetStatusColor(p),
-                    RetryEnabled = FileItemExtension.GetRetryEnabled(p)
-                }));
-            });
+                Id = p.Id,
+                FileName = Path.GetFileNameWithoutExtension(p.OutputFileName ?? p.FileName),
+                FilePath = p.OutputFilePath,
+                Icon = FileItemExtension.GetOutputIcon(p),
+                ProgressStatus = FileItemExtension.GetProgressStatus(p),
+                ProgressStatusColor = FileItemExtension.GetProgressStatusColor(p),
+                StatusIcon = FileItemExtension.GetStatusIcon(p),
+                StatusColor = FileItemExtension.GetStatusColor(p),
+                RetryEnabled = FileItemExtension.GetRetryEnabled(p)
+            }));
 
             IsBusy = false;
         }
