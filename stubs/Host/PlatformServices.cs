@@ -1,5 +1,5 @@
-// Stand-in for the phone's Xamarin.Forms platform services: main-thread work runs inline on the
-// caller's thread, and there is no screen to measure or animate on.
+// Stand-in for the phone's Xamarin.Forms platform services: work handed to BeginInvokeOnMainThread
+// runs inline on the caller's thread, and there is no screen to measure or animate on.
 using System;
 using System.IO;
 using System.Net.Http;
