@@ -80,7 +80,7 @@ namespace Micro.Tau.Pages
 
                 Settings.Credentials = JsonConvert.SerializeObject(credentials);
 
-                FormsToolkit.MessagingService.Current.SendMessage("NewPasswordCreated");
+                FormsToolkit.MessagingService.Current.SendMessage(Constants.MessageKeys.NewPasswordCreated);
             }
 
             if (_fileItem != null)
@@ -88,7 +88,7 @@ namespace Micro.Tau.Pages
                 _fileItem.Credential = credential;
 
                 // Sent after the credential is set on the item so receivers see it attached.
-                FormsToolkit.MessagingService.Current.SendMessage("ConversionSelected", _fileItem);
+                FormsToolkit.MessagingService.Current.SendMessage(Constants.MessageKeys.ConversionSelected, _fileItem);
             }
 
             await PopupNavigation.PopAsync(true);

@@ -26,8 +26,8 @@ namespace Micro.Tau.Pages
 
             // Drop any earlier subscription first so only one handler stays registered and each
             // creation message triggers a single reload.
-            MessagingService.Current.Unsubscribe("NewPasswordCreated");
-            MessagingService.Current.Subscribe("NewPasswordCreated", async service =>
+            MessagingService.Current.Unsubscribe(Constants.MessageKeys.NewPasswordCreated);
+            MessagingService.Current.Subscribe(Constants.MessageKeys.NewPasswordCreated, async service =>
             {
                 await RefreshCredentials();
             });

@@ -44,7 +44,7 @@ namespace Micro.Tau.Pages
         {
             (sender as ListView).SelectedItem = null;
             _fileItem.Credential = e.Item as Credential;
-            MessagingService.Current.SendMessage("ConversionSelected", _fileItem);
+            MessagingService.Current.SendMessage(Constants.MessageKeys.ConversionSelected, _fileItem);
             await PopupNavigation.PopAsync();
         }
 
