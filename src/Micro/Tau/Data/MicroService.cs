@@ -1,5 +1,4 @@
 using System;
-using System.Diagnostics;
 using System.Net.Http;
 using System.Threading.Tasks;
 using Micro.Tau.Helpers;
@@ -24,8 +23,7 @@ namespace Micro.Tau.Data
         public async Task<string> EncryptPdf(string fileName, string userPassword, string ownerPassword)
         {
             var uri = new Uri($"{Settings.ServiceUrl}/Micro/EncryptPdf?fileName={Uri.EscapeDataString(fileName ?? string.Empty)}&userPassword={Uri.EscapeDataString(userPassword ?? string.Empty)}&ownerPassword={Uri.EscapeDataString(ownerPassword ?? string.Empty)}");
-            var result = await GetApiResult<string>(uri).ConfigureAwait(false);
-            return result;
+            return await GetApiResult<string>(uri).ConfigureAwait(false);
         }
 
         /// <summary>
@@ -34,7 +32,6 @@ namespace Micro.Tau.Data
         /// </summary>
         private async Task<T> GetApiResult<T>(Uri uri)
         {
-            var sw = Stopwatch.StartNew();
             var result = default(T);
             try
             {
@@ -42,13 +39,8 @@ namespace Micro.Tau.Data
                 var response = await _client.GetAsync(uri).ConfigureAwait(false);
                 if (response.IsSuccessStatusCode)
                 {
-                    var r = sw.ElapsedMilliseconds;
-                    sw.Restart();
                     var resultStr = await response.Content.ReadAsStringAsync().ConfigureAwait(false);
-                    r = sw.ElapsedMilliseconds;
-                    sw.Restart();
                     result = JsonConvert.DeserializeObject<T>(resultStr);
-                    r = sw.ElapsedMilliseconds;
                 }
             }
             catch (Exception)
