@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
+using FormsToolkit;
 using Micro.Tau.Helpers;
 using Micro.Tau.Interfaces;
 using Micro.Tau.Models;
@@ -42,7 +44,7 @@ namespace Micro.Tau.Pages
             // Uniqueness is checked against stored names only, trimmed and case-insensitive, so
             // "Work " and "work" clash. A pair created with Save off is never stored, so its name
             // can be reused later.
-            if (JsonConvert.DeserializeObject<System.Collections.Generic.List<Credential>>(Settings.Credentials).Any(p => string.Equals(txtName.Text.Trim(), p.Name, StringComparison.OrdinalIgnoreCase)))
+            if (JsonConvert.DeserializeObject<List<Credential>>(Settings.Credentials).Any(p => string.Equals(txtName.Text.Trim(), p.Name, StringComparison.OrdinalIgnoreCase)))
             {
                 DependencyService.Get<ISnackBarService>().Notify("Name is already exist", 1500, string.Empty, null);
                 txtName.Focus();
@@ -74,13 +76,13 @@ namespace Micro.Tau.Pages
             {
                 // Settings are read again rather than reusing the list from the name check, and
                 // the whole list is written back as JSON.
-                var credentials = JsonConvert.DeserializeObject<System.Collections.Generic.List<Credential>>(Settings.Credentials);
+                var credentials = JsonConvert.DeserializeObject<List<Credential>>(Settings.Credentials);
 
                 credentials.Add(credential);
 
                 Settings.Credentials = JsonConvert.SerializeObject(credentials);
 
-                FormsToolkit.MessagingService.Current.SendMessage(Constants.MessageKeys.NewPasswordCreated);
+                MessagingService.Current.SendMessage(Constants.MessageKeys.NewPasswordCreated);
             }
 
             if (_fileItem != null)
@@ -88,7 +90,7 @@ namespace Micro.Tau.Pages
                 _fileItem.Credential = credential;
 
                 // Sent after the credential is set on the item so receivers see it attached.
-                FormsToolkit.MessagingService.Current.SendMessage(Constants.MessageKeys.ConversionSelected, _fileItem);
+                MessagingService.Current.SendMessage(Constants.MessageKeys.ConversionSelected, _fileItem);
             }
 
             await PopupNavigation.PopAsync(true);
